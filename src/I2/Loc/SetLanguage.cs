@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace I2.Loc
+{
+	[AddComponentMenu("I2/Localization/SetLanguage")]
+	public class SetLanguage : MonoBehaviour 
+	{
+		public string _Language;
+
+		public void OnClick () { ApplyLanguage (); }
+
+		public void ApplyLanguage()
+		{
+			// Switches only when the manager reports the language as available; otherwise the
+			// current language stays.
+			if (LocalizationManager.HasLanguage (_Language, true, true))
+				LocalizationManager.CurrentLanguage = _Language;
+		}
+	}
+}

@@ -22,9 +22,8 @@ public class IncentiveRate : MonoBehaviour {
         Application.OpenURL("https://itunes.apple.com/app/idYOUR_APP_ID");
         PlayerPrefs.SetInt("AlreadyRated", 1);
         PlayerPrefs.Save();
-        // Adds 1000 to "coincollected", a different key from the "coins" that GameData reads and
-        // writes.
-        PlayerPrefs.SetInt("coincollected", PlayerPrefs.GetInt("coincollected") + 1000);
+        // Adds the 1000-coin reward to the coins that GameData reads and writes.
+        GameData.Instance.SetCoins(GameData.Instance.GetCoins() + 1000);
         PlayerPrefs.Save();
         this.gameObject.SetActive(false);
     }

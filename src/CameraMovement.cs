@@ -53,9 +53,9 @@ public class CameraMovement : MonoBehaviour {
 		currentRotation = transform.rotation;
 		desiredRotation = transform.rotation;
 		
-		// Vector3.Angle is unsigned, 0 to 180, so the starting yaw and pitch carry no direction.
-		xDeg = Vector3.Angle(Vector3.right, transform.right );
-		yDeg = Vector3.Angle(Vector3.up, transform.up );
+		// Signed, -180 to 180, so a leftward yaw or upward pitch keeps its direction.
+		xDeg = Vector3.SignedAngle(Vector3.right, transform.right, Vector3.up);
+		yDeg = Vector3.SignedAngle(Vector3.up, transform.up, transform.right);
 	}
 	
 	/*

@@ -68,6 +68,19 @@ public class PlayTests : SceneTest
     }
 
     [Fact]
+    public void CameraMovementKeepsAPlacedCamerasLeftwardYawAndUpwardPitchOnTheFirstDrag()
+    {
+        GameObject go = Inactive("Camera");
+        Quaternion placed = Quaternion.Euler(-20, -30, 0);
+        go.transform.rotation = placed;
+        go.AddComponent<CameraMovement>();
+        go.SetActive(true);
+        Input.touches = new[] { Moved(500, 1500, 1, 0) };
+        Frames(20);
+        Assert.InRange(Vector3.Angle(go.transform.forward, placed * Vector3.forward), 0, 1);
+    }
+
+    [Fact]
     public void LerpCameraMovesPartOfTheWayEachFrameWithoutPassingItsTarget()
     {
         GameObject spot = new GameObject("Camera Spot");

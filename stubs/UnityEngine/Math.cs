@@ -50,6 +50,13 @@ namespace UnityEngine
 			float cos = Mathf.Clamp((from.x * to.x + from.y * to.y + from.z * to.z) / lengths, -1, 1);
 			return (float)(Math.Acos(cos) * 180 / Math.PI);
 		}
+
+		// Angle's sign is the side of axis that from turns to, by the right-hand cross product.
+		public static float SignedAngle(Vector3 from, Vector3 to, Vector3 axis)
+		{
+			float side = axis.x * (from.y * to.z - from.z * to.y) + axis.y * (from.z * to.x - from.x * to.z) + axis.z * (from.x * to.y - from.y * to.x);
+			return side < 0 ? -Angle(from, to) : Angle(from, to);
+		}
 	}
 
 	public struct Quaternion

@@ -9,8 +9,12 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		internal bool destroyed;
 
-		public static implicit operator bool(Object o) { return o != null; }
+		// A destroyed object reads as false, as the engine's are.
+		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
+
+		public static void Destroy(Object obj) { if (obj != null) obj.destroyed = true; }
 	}
 
 	public class Component : Object

@@ -90,6 +90,8 @@ namespace UnityEngine
 
 		public string text { get { return bytes == null ? "" : Encoding.UTF8.GetString(bytes); } }
 
+		public void Dispose() { bytes = null; }
+
 		public void LoadImageIntoTexture(Texture2D texture)
 		{
 			// A PNG header holds the width and height, big-endian, at bytes 16 and 20.

@@ -57,7 +57,10 @@ public class GetSplashLink : MonoBehaviour {
 
         // Example: "<key>A</key><string>x</string>" splits into "", "A</key>" and "x</string>",
         // one closing tag per piece.
-        string[] v = xmlFile.Split(new String[] { "<key>", "<string>", "<integer>" }, StringSplitOptions.None);
+        // A boolean, <true/> or <false/>, is read as the string "true" or "false", and a real or
+        // date as an integer is, so every key keeps its own value.
+        string[] v = xmlFile.Replace("<true/>", "<string>true</string>").Replace("<false/>", "<string>false</string>")
+            .Split(new String[] { "<key>", "<string>", "<integer>", "<real>", "<date>" }, StringSplitOptions.None);
         foreach (string w in v)
         {
             if (w.Contains("</key>"))
@@ -91,7 +94,7 @@ public class GetSplashLink : MonoBehaviour {
                 }
 
             }
-            else if (w.Contains("</integer>"))
+            else if (w.Contains("</integer>") || w.Contains("</real>") || w.Contains("</date>"))
             {
                 if (w.Contains("</dict>"))
                 {
@@ -106,7 +109,7 @@ public class GetSplashLink : MonoBehaviour {
                 }
                 else
                 {
-                    keyValue = w.Replace("</integer>", string.Empty);
+                    keyValue = w.Substring(0, w.IndexOf("</"));
                     keyValue = keyValue.Trim();
                     valueFromXML.Add(keyValue);
                 }

@@ -13,7 +13,7 @@ public class MenuTests : SceneTest
         Frames(1);
         Assert.Null(PlayerPrefs.GetString("CanshowCustomPopup", null));
 
-        string entries = "<key>CanshowCustomPopup</key><string>YES</string>";
+        string entries = "<key>Updated</key><false/><key>CanshowCustomPopup</key><string>YES</string>";
         for (int i = 1; i <= 7; i++)
             entries += "<key>Game" + i + "Url</key><string>game" + i + "</string><key>Image" + i + "Url</key><string>image" + i + "</string>";
         GetSplashLink.mainServerUrl = PlistFile(entries);
@@ -30,7 +30,8 @@ public class MenuTests : SceneTest
     [Theory]
     [InlineData("<key>CanRate</key><integer>1</integer>")]
     [InlineData("<key>CanRate</key><integer>1</integer><key>Next</key><string>x</string>")]
-    public void RatingStoresCanRateWhetherOrNotItIsTheLastValue(string entries)
+    [InlineData("<key>Asked</key><true/><key>Score</key><real>4.5</real><key>Since</key><date>2026-01-01T00:00:00Z</date><key>CanRate</key><integer>1</integer>")]
+    public void RatingStoresCanRateWhateverItsPlaceAndTheTypesOfTheOtherValues(string entries)
     {
         GameObject go = Inactive("Rating");
         go.AddComponent<Rating>().serverUrl = PlistFile(entries);

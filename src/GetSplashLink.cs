@@ -79,7 +79,7 @@ public class GetSplashLink : MonoBehaviour {
                 {
                     int index = w.IndexOf("</");
                     string newVElement = w;
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         newVElement = newVElement.Substring(0, index);
                         newVElement = newVElement.Trim();
@@ -100,7 +100,7 @@ public class GetSplashLink : MonoBehaviour {
                 {
                     int index = w.IndexOf("</");
                     string newVElement = w;
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         newVElement = newVElement.Substring(0, index);
                         newVElement = newVElement.Trim();

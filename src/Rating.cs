@@ -71,7 +71,7 @@ public class Rating : MonoBehaviour
                 {
                     int index = w.IndexOf("</");
                     string newVElement = w;
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         newVElement = newVElement.Substring(0, index);
                         newVElement = newVElement.Trim();
@@ -92,7 +92,7 @@ public class Rating : MonoBehaviour
                 {
                     int index = w.IndexOf("</");
                     string newVElement = w;
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         newVElement = newVElement.Substring(0, index);
                         newVElement = newVElement.Trim();

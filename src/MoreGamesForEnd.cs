@@ -90,7 +90,14 @@ public class MoreGamesForEnd : MonoBehaviour {
 
         WWW www = new WWW(url);
         yield return www;
+        // A failed download, such as with no network or an empty URL, shows the image's own sprite.
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            www.Dispose();
+            yield break;
+        }
         www.LoadImageIntoTexture(texture);
+        www.Dispose();
         Sprite image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         render.overrideSprite = image;
     }

@@ -125,7 +125,22 @@ public class MoreGamesForMenu : MonoBehaviour {
 
         WWW www = new WWW(url);
         yield return www;
+        // Each change makes a new texture and sprite, so the ones shown before are destroyed.
+        if (render.overrideSprite != null)
+        {
+            Destroy(render.overrideSprite.texture);
+            Destroy(render.overrideSprite);
+        }
+        // A failed download, such as with no network or an empty URL, shows the image's own sprite.
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Destroy(texture);
+            www.Dispose();
+            render.overrideSprite = null;
+            yield break;
+        }
         www.LoadImageIntoTexture(texture);
+        www.Dispose();
         Sprite image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         render.overrideSprite = image;
     }

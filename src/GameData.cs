@@ -22,8 +22,7 @@ public class GameData : MonoBehaviour {
 	}
 
 	public int GetCoins(){
-		int coin=PlayerPrefs.GetInt("coins", 0);
-		return coin;
+		return PlayerPrefs.GetInt("coins", 0);
 	}
 
 	public void SetCoins(int coins)
@@ -34,13 +33,11 @@ public class GameData : MonoBehaviour {
 
     public int GetPlayer()
     {
-        int coin = PlayerPrefs.GetInt("Player", 0);
-        return coin;
+        return PlayerPrefs.GetInt("Player", 0);
     }
     public int GetCurrentGunIndex()
     {
-        int gunIndex = PlayerPrefs.GetInt("currentGun", 0);
-        return gunIndex;
+        return PlayerPrefs.GetInt("currentGun", 0);
     }
 
     public void SetCurrentGunIndex(int gunIdex)
@@ -57,9 +54,7 @@ public class GameData : MonoBehaviour {
     {
         // Returns -1 when no gun index has been stored, unlike the other getters, which default to
         // 0.
-        int index = PlayerPrefs.GetInt("Guns", -1);
-
-        return index;
+        return PlayerPrefs.GetInt("Guns", -1);
     }
 
     public void SetGuns(int GunIndex)
@@ -83,8 +78,7 @@ public class GameData : MonoBehaviour {
     {
         // "purchaseItem" is a separate key from the "PurchasedItem" array below, and DeleteData
         // keeps it.
-        int purchasedId= PlayerPrefs.GetInt("purchaseItem", 0);
-        return purchasedId;
+        return PlayerPrefs.GetInt("purchaseItem", 0);
     }
 
     public void SetPurchasedPlayer(int itemId)
@@ -94,8 +88,7 @@ public class GameData : MonoBehaviour {
 
     public int[] GetPurchaseItemList()
     {
-        int[] items = PlayerPrefsX.GetIntArray("PurchasedItem", 0, 1);
-        return items;
+        return PlayerPrefsX.GetIntArray("PurchasedItem", 0, 1);
     }
 
     public void SetPurchasedItemList(int[] items)
@@ -106,8 +99,7 @@ public class GameData : MonoBehaviour {
     public int getAmmo()
     {
         // A missing key reads as 0 ammo.
-        int ammoCount2 = PlayerPrefs.GetInt("Ammo");
-        return ammoCount2;
+        return PlayerPrefs.GetInt("Ammo");
     }
 
     public void SetAmmo(int ammo)
@@ -117,26 +109,22 @@ public class GameData : MonoBehaviour {
 
     public int GetWatchVideo1()
     {
-        int value1 = PlayerPrefs.GetInt("GetWatchVideo1");
-        return value1;
+        return PlayerPrefs.GetInt("GetWatchVideo1");
     }
 
     public int GetWatchVideo2()
     {
-        int value2 = PlayerPrefs.GetInt("GetWatchVideo2");
-        return value2;
+        return PlayerPrefs.GetInt("GetWatchVideo2");
     }
 
     public int GetWatchVideo3()
     {
-        int value3 = PlayerPrefs.GetInt("GetWatchVideo3");
-        return value3;
+        return PlayerPrefs.GetInt("GetWatchVideo3");
     }
 
     public int GetWatchVideo4()
     {
-        int value4= PlayerPrefs.GetInt("GetWatchVideo4");
-        return value4;
+        return PlayerPrefs.GetInt("GetWatchVideo4");
     }
 
     public void SetWatchVideo1(int value)
@@ -160,8 +148,7 @@ public class GameData : MonoBehaviour {
     }
     public int GetFirestTimeRun()
     {
-        int value2 = PlayerPrefs.GetInt("isFirstTimeRun");
-        return value2;
+        return PlayerPrefs.GetInt("isFirstTimeRun");
     }
 
     public void SetFirstTimeRun(int value)
@@ -172,8 +159,7 @@ public class GameData : MonoBehaviour {
 
     public int GetToutial()
     {
-        int value = PlayerPrefs.GetInt("Toturial");
-        return value;
+        return PlayerPrefs.GetInt("Toturial");
     }
 
     public void SetToutial(int num)
@@ -182,8 +168,7 @@ public class GameData : MonoBehaviour {
     }
     public int GetGraphicLevel()
     {
-        int index = PlayerPrefs.GetInt("GraphicSetting", 0);
-        return index;
+        return PlayerPrefs.GetInt("GraphicSetting", 0);
     }
     public void SetGraphicLevel(int num)
     {

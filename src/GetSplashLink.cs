@@ -29,13 +29,13 @@ public class GetSplashLink : MonoBehaviour {
         if (String.IsNullOrEmpty(www.error))
         {
             ratingDictionary = this.manipulateXMLString(www.text);
-            PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"].ToString());
+            PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"]);
             // Game1Url to Game7Url and Image1Url to Image7Url must all be present; a missing key
             // throws KeyNotFoundException partway through.
             for (int i = 1; i <= 7; i++)
             {
-                PlayerPrefs.SetString("Game" + i + "Url", ratingDictionary["Game" + i + "Url"].ToString());
-                PlayerPrefs.SetString("Image" + i + "Url", ratingDictionary["Image" + i + "Url"].ToString());
+                PlayerPrefs.SetString("Game" + i + "Url", ratingDictionary["Game" + i + "Url"]);
+                PlayerPrefs.SetString("Image" + i + "Url", ratingDictionary["Image" + i + "Url"]);
             }
         }
 

@@ -26,7 +26,7 @@ public class Rating : MonoBehaviour
         if (String.IsNullOrEmpty(www.error))
         {
             ratingDictionary = this.manipulateXMLString(www.text);
-            PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"].ToString());
+            PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"]);
         }
 
     }

@@ -19,7 +19,7 @@ public class IncentiveRate : MonoBehaviour {
     
     public void Clicked()
     {
-        Application.OpenURL("https://itunes.apple.com/app/idYOUR_APP_ID");
+        Application.OpenURL(AdsIds.appId);
         PlayerPrefs.SetInt("AlreadyRated", 1);
         PlayerPrefs.Save();
         // Adds the 1000-coin reward to the coins that GameData reads and writes.
